@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FileWindow : MonoBehaviour
+{
+    public static int FartCount;
+}

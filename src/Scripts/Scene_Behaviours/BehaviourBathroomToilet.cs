@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BehaviourBathroomToilet : MonoBehaviour
+{
+    public static bool Used;
+}

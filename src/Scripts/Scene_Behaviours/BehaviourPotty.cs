@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BehaviourPotty : MonoBehaviour
+{
+    public static bool Used;
+}
