@@ -266,7 +266,7 @@ public class Achievements
 
     public static void CheckProbingForHugs()
     {
-        if (Flags.HuggedAlienDude)
+        if (Flags.HuggedAlien)
         {
             dict["ACH_PROBINGFORHUGS"] = true;
         }
