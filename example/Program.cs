@@ -5,7 +5,7 @@ using UnityEngine;
 // Does Unity's part for one scene: makes its objects with the game's behaviours, plays frames
 // and hands in the player's commands, one a line on standard input:
 //   use OBJECT ACTION    click (Click), hug (Hug) or drop an item (its name) on OBJECT
-//   send OBJECT METHOD   call a public method of OBJECT's behaviours, as SendMessage does
+//   send OBJECT METHOD   call a method of OBJECT's behaviours, as SendMessage does
 //   item NAME / flag NAME    what a saved game brings
 public class Program
 {
@@ -79,23 +79,20 @@ public class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            var words = line.Trim().Split(' ', 3);
+            line = line.Trim();
+            var words = line.Split(' ', 3);
             if (words.Length < 2) { continue; }
-            Console.WriteLine("> " + line.Trim());
+            Console.WriteLine("> " + line);
             var target = GameObject.Find(words[1]);
             var rest = words.Length > 2 ? words[2] : "";
-            if (words[0] == "item") { Inventory.Contents.Add(line.Trim().Substring(5)); }
-            else if (words[0] == "flag") { GameState.Flags[line.Trim().Substring(5)] = true; }
+            if (words[0] == "item") { Inventory.Contents.Add(line.Substring(5)); }
+            else if (words[0] == "flag") { GameState.Flags[line.Substring(5)] = true; }
             else if (target == null) { Console.WriteLine("there is no " + words[1]); }
             else if (words[0] == "use" && rest != "Click" && rest != "Hug" && !Inventory.Has(rest)) { Console.WriteLine("Dropsy has no " + rest); }
             else if (words[0] == "use") { target.GetComponent<Clickable>().Use(rest); }
             else if (words[0] == "send")
             {
-                foreach (var behaviour in target.GetComponents<MonoBehaviour>())
-                {
-                    var method = behaviour.GetType().GetMethod(rest, Type.EmptyTypes);
-                    if (method != null) { method.Invoke(behaviour, null); }
-                }
+                foreach (var behaviour in target.GetComponents<MonoBehaviour>()) { Engine.Call(behaviour, rest); }
             }
             PlayUntilIdle();
             var position = Player.Dropsy.transform.position;

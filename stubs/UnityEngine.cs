@@ -154,7 +154,8 @@ namespace UnityEngine
             Time.time = 0;
         }
 
-        internal static void Call(Component component, string method)
+        // Calls a behaviour's method by name, private ones included, as Unity does (and its SendMessage).
+        public static void Call(Component component, string method)
         {
             var found = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (found != null) { found.Invoke(component, null); }
