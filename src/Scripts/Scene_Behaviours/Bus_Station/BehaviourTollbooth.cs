@@ -45,7 +45,7 @@ public class BehaviourTollbooth : MonoBehaviour, IHandleEvents {
                             Dropsy.SoundDelighted();
                             Player.Dropsy.manager.PlayCustom("Dance");
                         })
-                    ); ;
+                    );
                     Flags.DropsyHasOpenedTollbooth = true;
                 }
                 Flags.TollboothOpen = true;
