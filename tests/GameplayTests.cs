@@ -2,7 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-public class JobTests : SceneTest
+public class GameplayTests : SceneTest
 {
     [Fact]
     public void LockedDoorSoundsAndDropsyShrugs()

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-public class RuleTests : SceneTest
+public class EdgeCaseTests : SceneTest
 {
     [Fact]
     public void CountedAchievementsNeedTheirExactCounts()
